@@ -1,0 +1,40 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class BotonAdeDere : MonoBehaviour
+{
+	public virtual void OnMouseEnter()
+	{
+		base.guiTexture.texture = this.hoverTex;
+		this.adeDerePulsado = true;
+	}
+
+	public virtual void OnMouseExit()
+	{
+		base.guiTexture.texture = this.normalTex;
+		this.adeDerePulsado = false;
+	}
+
+	public virtual void Update()
+	{
+		if (this.adeDerePulsado && !TrackDummy_Tramo02.ganchoEnfocar.animation.isPlaying)
+		{
+			this.barco = GameObject.Find("Tramo02/BarcoRia4D");
+			this.barco.transform.Translate(-ColisionBarco.speedxx * Time.deltaTime, 0f, 0f);
+			this.barco.transform.Rotate(0f, 0f, ColisionBarco.rotationSpeed * Time.deltaTime);
+		}
+	}
+
+	public Texture2D normalTex;
+
+	public Texture2D hoverTex;
+
+	public GameObject barco;
+
+	public bool adeDerePulsado;
+
+	public ColisionBarco scriptColisionBarco;
+
+	public TrackDummy_Tramo02 scriptTrack;
+}

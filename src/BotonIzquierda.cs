@@ -1,0 +1,39 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class BotonIzquierda : MonoBehaviour
+{
+	public virtual void OnMouseEnter()
+	{
+		base.guiTexture.texture = this.hoverTex;
+		this.izquierdaPulsado = true;
+	}
+
+	public virtual void OnMouseExit()
+	{
+		base.guiTexture.texture = this.normalTex;
+		this.izquierdaPulsado = false;
+	}
+
+	public virtual void Update()
+	{
+		if (this.izquierdaPulsado && !TrackDummy_Tramo02.ganchoEnfocar.animation.isPlaying)
+		{
+			this.barco = GameObject.Find("Tramo02/BarcoRia4D");
+			this.barco.transform.Rotate(0f, 0f, -ColisionBarco.rotationSpeed * Time.deltaTime);
+		}
+	}
+
+	public Texture2D normalTex;
+
+	public Texture2D hoverTex;
+
+	public GameObject barco;
+
+	public bool izquierdaPulsado;
+
+	public ColisionBarco scriptColisionBarco;
+
+	public TrackDummy_Tramo02 scriptTrack;
+}
