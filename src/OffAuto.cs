@@ -18,7 +18,7 @@ public class OffAuto : UnityEngine.MonoBehaviour
 	public UnityEngine.GameObject barco;
 	public UnityEngine.GameObject ayuda;
 	public bool dePaseo;
-	public override void  Start()
+	public virtual void  Start()
 	{
 		// Objects are found by name and scene path, so renaming or reparenting them in the scene
 		// leaves these fields null.
@@ -34,7 +34,7 @@ public class OffAuto : UnityEngine.MonoBehaviour
 		ayuda = UnityEngine.GameObject.Find("MiToolTip");
 	}
 	
-	public override void  OnMouseDown()
+	public virtual void  OnMouseDown()
 	{
 		// Only acts when the ride is off, so repeated clicks do not restart the animations.
 		if (!TrackDummy_Tramo02.paseoActivado)
@@ -52,7 +52,7 @@ public class OffAuto : UnityEngine.MonoBehaviour
 		}
 	}
 	
-	public override void  OnMouseEnter()
+	public virtual void  OnMouseEnter()
 	{
 		// Screen-relative offset keeps the tooltip beside the button at any resolution; e.g.
 		// 1000x500 gives (200, 20).
@@ -62,9 +62,9 @@ public class OffAuto : UnityEngine.MonoBehaviour
 		ayuda.guiText.enabled= true;
 	}
 	
-	public override void  OnMouseExit()
+	public virtual void  OnMouseExit()
 	{
 		ayuda.guiText.enabled= false;
 	}
-    public override void Main() {}
+    public virtual void Main() {}
 }

@@ -17,7 +17,7 @@ public class OffManual : UnityEngine.MonoBehaviour
 	public UnityEngine.GameObject camara;
 	public UnityEngine.GameObject barco;
 	public UnityEngine.GameObject ayuda;
-	public override void  Start()
+	public virtual void  Start()
 	{
 		botonOnAuto = UnityEngine.GameObject.Find("OnAuto");
 		botonOffAuto = UnityEngine.GameObject.Find("OffAuto");
@@ -32,7 +32,7 @@ public class OffManual : UnityEngine.MonoBehaviour
 		ayuda = UnityEngine.GameObject.Find("MiToolTip");
 	}
 	
-	public override void  OnMouseDown()
+	public virtual void  OnMouseDown()
 	{
 		// Only acts while the ride is on.
 		if (TrackDummy_Tramo02.paseoActivado)
@@ -53,7 +53,7 @@ public class OffManual : UnityEngine.MonoBehaviour
 		}
 	}
 	
-	public override void  OnMouseEnter()
+	public virtual void  OnMouseEnter()
 	{
 		// Negative height offset puts this tooltip below the automatic-ride one; e.g. height 450
 		// gives -10.
@@ -63,9 +63,9 @@ public class OffManual : UnityEngine.MonoBehaviour
 		ayuda.guiText.enabled= true;
 	}
 	
-	public override void  OnMouseExit()
+	public virtual void  OnMouseExit()
 	{
 		ayuda.guiText.enabled= false;
 	}
-    public override void Main() {}
+    public virtual void Main() {}
 }

@@ -7,9 +7,9 @@ using System;
 [Serializable]
 public class PanelDatos : UnityEngine.MonoBehaviour
 {
-	public override void  Start()
+	public virtual void  Start()
 	{
 		this.gameObject.guiTexture.enabled= false;
 	}
-    public override void Main() {}
+    public virtual void Main() {}
 }

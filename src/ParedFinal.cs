@@ -8,12 +8,12 @@ using System;
 public class ParedFinal : UnityEngine.MonoBehaviour
 {
 	public UnityEngine.GameObject ayuda;
-	public override void  Start()
+	public virtual void  Start()
 	{
 		ayuda = UnityEngine.GameObject.Find("MiToolTip");
 	}
 	
-	public override void  OnCollisionEnter()
+	public virtual void  OnCollisionEnter()
 	{
 		// Same tooltip object as the buttons, moved left and shown in orange to set it apart from
 		// the blue button hints.
@@ -23,10 +23,10 @@ public class ParedFinal : UnityEngine.MonoBehaviour
 		ayuda.guiText.enabled= true;
 	}
 	
-	public override void  OnCollisionExit()
+	public virtual void  OnCollisionExit()
 	{
 		// Hides the tooltip on leaving contact, even if a button set its text since.
 		ayuda.guiText.enabled= false;
 	}
-    public override void Main() {}
+    public virtual void Main() {}
 }

@@ -8,12 +8,12 @@ using System;
 public class ParedInicial : UnityEngine.MonoBehaviour
 {
 	public UnityEngine.GameObject ayuda;
-	public override void  Start()
+	public virtual void  Start()
 	{
 		ayuda = UnityEngine.GameObject.Find("MiToolTip");
 	}
 	
-	public override void  OnCollisionEnter()
+	public virtual void  OnCollisionEnter()
 	{
 		// Same placement and colour as ParedFinal so both warnings look alike.
 		ayuda.guiText.pixelOffset = new UnityEngine.Vector2(- UnityEngine.Screen.width / 5, - UnityEngine.Screen.height / 22);
@@ -22,9 +22,9 @@ public class ParedInicial : UnityEngine.MonoBehaviour
 		ayuda.guiText.enabled= true;
 	}
 	
-	public override void  OnCollisionExit()
+	public virtual void  OnCollisionExit()
 	{
 		ayuda.guiText.enabled= false;
 	}
-    public override void Main() {}
+    public virtual void Main() {}
 }
