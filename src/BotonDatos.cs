@@ -76,7 +76,7 @@ public class BotonDatos : MonoBehaviour
 		{
 			WWWForm form = new WWWForm();
 			form.AddField("action", "mostrarDatosSivina");
-			string url = "http://203.0.113.10/virtualreality/sivina/mostrarDatosBBDD.php";
+			string url = PlayerPrefs.GetString("servidor", "http://203.0.113.10") + "/virtualreality/sivina/mostrarDatosBBDD.php";
 			w = new WWW(url, form);
 			// Until this yield completes, w.text is not ready, so mostrarTexto is set only
 			// afterwards; llenarVentana reads w unconditionally.

@@ -142,7 +142,7 @@ public class BotonPI : MonoBehaviour
 		wwwform.AddField("action", "validarUsuario");
 		wwwform.AddField("usu", this.usuario);
 		wwwform.AddField("pass", this.password);
-		string url = "http://203.0.113.10/virtualreality/sivina/mostrarDatosBBDD.php";
+		string url = PlayerPrefs.GetString("servidor", "http://203.0.113.10") + "/virtualreality/sivina/mostrarDatosBBDD.php";
 		this.w = new WWW(url, wwwform);
 		yield return this.w;
 		string[] array = Regex.Split(this.w.text, "</next>");
@@ -167,8 +167,8 @@ public class BotonPI : MonoBehaviour
 	{
 		if (TrackDummy_Tramo02.paseoActivado)
 		{
-			GameObject.Find("Tramo02/Gancho").animation.Stop("Take 001");
-			GameObject.Find("Tramo02/GanchoEnfocar").animation.Stop("Take 001");
+			GameObject.Find("Tramo02/Gancho").animation.Stop("Tramo02");
+			GameObject.Find("Tramo02/GanchoEnfocar").animation.Stop("Tramo0202");
 			GameObject.Find("Tramo02/BarcoRia4D").renderer.enabled = true;
 			GameObject.Find("OnAuto").guiTexture.enabled = false;
 			GameObject.Find("OffAuto").guiTexture.enabled = true;

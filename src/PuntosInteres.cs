@@ -15,7 +15,7 @@ public class PuntosInteres : MonoBehaviour {
 	public WWW wImagen;
 	[System.NonSerializedAttribute]
 	public string nombrePI;
-	public string rutaImagen = "http://203.0.113.10/virtualreality/sivina/images/fotos/";
+	public string rutaImagen = "/virtualreality/sivina/images/fotos/";
 	[System.NonSerializedAttribute]
 	public GameObject fondoFotos;
 	
@@ -107,21 +107,20 @@ public class PuntosInteres : MonoBehaviour {
 			nombrePI=gameObject.name;
 			form.AddField("pulgON",System.Convert.ToString(isOn));
 		
-		string url = "http://203.0.113.10/virtualreality/sivina/asociarfotos.php";
+		string url = PlayerPrefs.GetString("servidor", "http://203.0.113.10") + "/virtualreality/sivina/asociarfotos.php";
 
 		
 		w = new WWW(url, form);
 		
 		yield return w;
-		// This is set only after the request has finished, so OnGUI never reads w.text before it
-		// exists. It is set before the error check, so the card is turned on whether or not the
-		// request succeeded.
-		mostrarFicha = true;
 		if (w.error != null) 
 		{
 			Debug.Log("There was an error sending request: " + w.error);
 			yield break;
 		}
+		// This is set only after the request has succeeded, so OnGUI never reads w.text before it
+		// exists, and a failed request opens no card.
+		mostrarFicha = true;
 		Debug.Log("WWW Request: " + w.text);
 		cargando.guiTexture.enabled = true;
 		// The reply is one record with fields separated by "</next>": 0 id, 1 title, 2 category, 4
@@ -129,9 +128,9 @@ public class PuntosInteres : MonoBehaviour {
 		// is not read. A reply with fewer than 9 separators throws IndexOutOfRangeException here.
 		string[] partes = Regex.Split(w.text, "</next>");
 		string nombreImagen = partes[8];
-		// The photo URL is the base path plus field 8. For example, "foto1.jpg" becomes rutaImagen
-		// + "foto1.jpg". An empty field 8 requests the folder path itself.
-		string url2 = (rutaImagen+nombreImagen);
+		// The photo URL is the server, the base path and field 8. For example, "foto1.jpg" becomes
+		// servidor + rutaImagen + "foto1.jpg". An empty field 8 requests the folder path itself.
+		string url2 = (PlayerPrefs.GetString("servidor", "http://203.0.113.10")+rutaImagen+nombreImagen);
 		wImagen = new WWW((url2));
 		yield return wImagen;
 		if (wImagen.error != null) {
@@ -385,12 +384,11 @@ public class PuntosInteres : MonoBehaviour {
 		if (cinco)
 			GUI.Toggle(new Rect(Screen.width/11, Screen.height/2.02f, Screen.width / 5, Screen.height / 5), true, " Canal de Deusto"); else
 			GUI.Toggle(new Rect(Screen.width/11, Screen.height/2.02f, Screen.width / 5, Screen.height / 5), false, " Canal de Deusto");
-		if (cinco)
+		if (seis)
 			GUI.Toggle(new Rect(Screen.width/11, Screen.height/1.92f, Screen.width / 5, Screen.height / 5), true, " Zorrotzaurre"); else
 			GUI.Toggle(new Rect(Screen.width/11, Screen.height/1.92f, Screen.width / 5, Screen.height / 5), false, " Zorrotzaurre");
 			
-		// The "Deusto" toggle is ticked for either code 6 or code 7.
-		if (seis || siete)
+		if (siete)
 			GUI.Toggle(new Rect(Screen.width/3.8f, Screen.height/2.5f, Screen.width / 5, Screen.height / 5), true, " Deusto"); else
 			GUI.Toggle(new Rect(Screen.width/3.8f, Screen.height/2.5f, Screen.width / 5, Screen.height / 5), false, " Deusto");
 		if (ocho) 
