@@ -64,6 +64,8 @@ public class BotonSivina : MonoBehaviour
 			BotonInfo.mostrarTexto = false;
 			BotonConfi.mostrarTexto = false;
 			BotonSivina.mostrarTexto = true;
+			this.panelDatos.guiTexture.enabled = true;
+			this.botonCerrar.guiTexture.enabled = true;
 		}
 	}
 

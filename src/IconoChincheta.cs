@@ -23,14 +23,14 @@ public class IconoChincheta : UnityEngine.MonoBehaviour
 	public float movidoEnX;
 	public float movidoEnY;
 	public float movidoEnZ;
-	public override void  Start()
+	public virtual void  Start()
 	{
 		// Position at scene start is the base for every drop, so offsets never accumulate across
 		// drags.
 		scanPos = ((UnityEngine.Component) this).transform.position;
 	}
 	
-	public override void  OnMouseUp()
+	public virtual void  OnMouseUp()
 	{
 		UnityEngine.Debug.Log(movidoEnX);
 		UnityEngine.Debug.Log(movidoEnY);
@@ -51,14 +51,13 @@ public class IconoChincheta : UnityEngine.MonoBehaviour
 		((UnityEngine.Component) this).transform.position = position5;
 	}
 	
-	public override void  OnMouseDrag()
+	public virtual void  OnMouseDrag()
 	{
 		// Offsets are raw screen-pixel differences from iniX/iniY/iniZ, applied unscaled as world
 		// units on release.
 		this.movidoEnX = UnityEngine.Input.mousePosition.x - this.iniX;
-		// The Y delta is taken against iniZ and the Z delta against iniY, as written.
-		this.movidoEnY = UnityEngine.Input.mousePosition.y - this.iniZ;
-		this.movidoEnZ = UnityEngine.Input.mousePosition.z - this.iniY;
+		this.movidoEnY = UnityEngine.Input.mousePosition.y - this.iniY;
+		this.movidoEnZ = UnityEngine.Input.mousePosition.z - this.iniZ;
 	}
-    public override void Main() {}
+    public virtual void Main() {}
 }
