@@ -106,13 +106,19 @@ public static class Escena
 		// ahead of it and the dummy between them.
 		GameObject tramo = Objeto("Tramo02", null, 0f, 0f, 0f);
 		GameObject barco = Objeto("BarcoRia4D", tramo, 0f, 0f, 0f);
+		// The boat and the hooks are Z-up models: the scripts turn them about their local Z.
+		barco.transform.rotation = Quaternion.Euler(270f, 0f, 0f);
 		barco.AddComponent<Renderer>();
 		barco.AddComponent<Rigidbody>();
 		barco.AddComponent<ColisionBarco>();
 		barco.AddComponent<TrackBarco_Tramo02>();
 		Objeto("CamaraBarco", barco, 8f, 3f, 0f);
-		Objeto("Gancho", tramo, -20f, 0f, 0f).AddComponent<Animation>();
-		Objeto("GanchoEnfocar", tramo, -30f, 0f, 0f).AddComponent<Animation>();
+		GameObject gancho = Objeto("Gancho", tramo, -20f, 0f, 0f);
+		gancho.transform.rotation = barco.transform.rotation;
+		gancho.AddComponent<Animation>();
+		GameObject ganchoEnfocar = Objeto("GanchoEnfocar", tramo, -30f, 0f, 0f);
+		ganchoEnfocar.transform.rotation = barco.transform.rotation;
+		ganchoEnfocar.AddComponent<Animation>();
 		Objeto("Dummy", tramo, -10f, 0f, 0f).AddComponent<TrackDummy_Tramo02>();
 
 		GameObject chincheta = Objeto("Chincheta", null, 0f, 3f, -10f);

@@ -48,7 +48,7 @@ public class MenuTests
 		Assert.Contains("slider 11\n", b[1]);
 		Assert.Contains("slider 19\n", b[2]);
 		Assert.DoesNotContain("window", b[4]);
-		Assert.Contains("position (-11.00, 0.00, 0.00) euler (0.00, 0.00, 19.00)", b[7]);
+		Assert.Contains("position (-11.00, 0.00, 0.00) euler (270.00, 19.00, 0.00)", b[7]);
 		// One frame of the tour at 3: each follows its hook by 3 x 0.02 of the way.
 		Assert.Contains("position (-11.54, 0.00, 0.00)", b[9]);
 		Assert.Contains("position (-12.33, 0.00, 0.00)", b[10]);

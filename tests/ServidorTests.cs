@@ -119,7 +119,7 @@ public class ServidorTests
 				"key GirarDerecha 1", "show BarcoRia4D")));
 			Assert.DoesNotContain("playing Tramo02", b[5]);
 			Assert.Contains("GUITexture on", b[6]);
-			Assert.Contains("euler (0.00, 0.00, 20.00)", b[8]);
+			Assert.Contains("euler (270.00, 20.00, 0.00)", b[8]);
 		}
 	}
 
