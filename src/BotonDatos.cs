@@ -77,10 +77,11 @@ public class BotonDatos : MonoBehaviour
 			WWWForm form = new WWWForm();
 			form.AddField("action", "mostrarDatosSivina");
 			string url = PlayerPrefs.GetString("servidor", "http://203.0.113.10") + "/virtualreality/sivina/mostrarDatosBBDD.php";
-			w = new WWW(url, form);
-			// Until this yield completes, w.text is not ready, so mostrarTexto is set only
-			// afterwards; llenarVentana reads w unconditionally.
-			yield return w;
+			WWW consulta = new WWW(url, form);
+			// Until this yield completes, its text is not ready, so w and mostrarTexto are set
+			// only afterwards; llenarVentana reads w unconditionally.
+			yield return consulta;
+			w = consulta;
 			BotonSivina.mostrarTexto = false;
 			BotonPI.mostrarTexto = false;
 			BotonPI.mostrarVentanaPI = false;

@@ -142,9 +142,14 @@ public class BotonPI : MonoBehaviour
 		wwwform.AddField("action", "validarUsuario");
 		wwwform.AddField("usu", this.usuario);
 		wwwform.AddField("pass", this.password);
-		string url = PlayerPrefs.GetString("servidor", "http://203.0.113.10") + "/virtualreality/sivina/mostrarDatosBBDD.php";
+		string url = PlayerPrefs.GetString("servidor", "https://203.0.113.10") + "/virtualreality/sivina/mostrarDatosBBDD.php";
 		this.w = new WWW(url, wwwform);
 		yield return this.w;
+		if (this.w.error != null)
+		{
+			Debug.Log("There was an error sending request: " + this.w.error);
+			yield break;
+		}
 		string[] array = Regex.Split(this.w.text, "</next>");
 		if (array[0] == "0")
 		{

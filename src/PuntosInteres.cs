@@ -110,16 +110,18 @@ public class PuntosInteres : MonoBehaviour {
 		string url = PlayerPrefs.GetString("servidor", "http://203.0.113.10") + "/virtualreality/sivina/asociarfotos.php";
 
 		
-		w = new WWW(url, form);
+		WWW consulta = new WWW(url, form);
 		
-		yield return w;
-		if (w.error != null) 
+		yield return consulta;
+		if (consulta.error != null) 
 		{
-			Debug.Log("There was an error sending request: " + w.error);
+			Debug.Log("There was an error sending request: " + consulta.error);
 			yield break;
 		}
-		// This is set only after the request has succeeded, so OnGUI never reads w.text before it
-		// exists, and a failed request opens no card.
+		// w and the card are set only after the request has succeeded, so OnGUI never reads an
+		// unfinished or failed reply, even when the card is already open, and a failed request
+		// opens no card.
+		w = consulta;
 		mostrarFicha = true;
 		Debug.Log("WWW Request: " + w.text);
 		cargando.guiTexture.enabled = true;

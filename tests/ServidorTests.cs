@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.IO;
 using Xunit;
 
@@ -164,13 +165,31 @@ public class ServidorTests
 			Assert.Contains("toggle [x] General", b[0]);
 			Assert.Contains("toggle [x] Ámbas", b[0]);
 			Assert.Contains("toggle [x] 1961 a 1980", b[0]);
-			// Place codes 5 and 6: Canal de Deusto and Zorrotzaurre, and not Deusto (7).
-			Assert.Contains("toggle [x] Canal de Deusto\ntoggle [x] Zorrotzaurre\ntoggle [ ] Deusto\n", b[0]);
+			// Place code 6: Zorrotzaurre, and not Canal de Deusto (5) or Deusto (7).
+			Assert.Contains("toggle [ ] Canal de Deusto\ntoggle [x] Zorrotzaurre\ntoggle [ ] Deusto\n", b[0]);
 			Assert.Contains("label Vista de la península de Zorrotzaurre", b[0]);
 			Assert.Contains("GUITexture on texture zorrotzaurre.png", b[2]);
 			Assert.DoesNotContain("window", b[3]);
 			Assert.Contains("GUITexture off", b[4]);
 		}
+	}
+
+	[Fact]
+	public void UnSegundoClicQueFallaDejaLaFichaComoEstaba()
+	{
+		ServidorDatos s = new ServidorDatos();
+		Process escena = Partida.Lanzar("Escena.dll", "servidor=http://127.0.0.1:" + s.puerto);
+		escena.StandardInput.WriteLine("click 1");
+		escena.StandardInput.WriteLine("show FondoFotos");
+		while (!escena.StandardOutput.ReadLine().StartsWith("FondoFotos position")) { }
+		s.Dispose();
+		escena.StandardInput.WriteLine("click 1");
+		escena.StandardInput.Close();
+		string salida = escena.StandardOutput.ReadToEnd().Split("> click 1")[1];
+		escena.WaitForExit();
+		Assert.Contains("log There was an error sending request", salida);
+		Assert.Contains("window Información sobre el punto de interés seleccionado\nlabel Identificativo:\nlabel 1\n", salida);
+		Assert.DoesNotContain("\nerror ", salida);
 	}
 
 	[Fact]
