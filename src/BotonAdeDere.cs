@@ -21,7 +21,7 @@ public class BotonAdeDere : MonoBehaviour
 		if (this.adeDerePulsado && !TrackDummy_Tramo02.ganchoEnfocar.animation.isPlaying)
 		{
 			this.barco = GameObject.Find("Tramo02/BarcoRia4D");
-			this.barco.transform.Translate(-ColisionBarco.speedxx * Time.deltaTime, 0f, 0f);
+			this.barco.transform.Translate(-ColisionBarco.speed * Time.deltaTime, 0f, 0f);
 			this.barco.transform.Rotate(0f, 0f, ColisionBarco.rotationSpeed * Time.deltaTime);
 		}
 	}

@@ -21,7 +21,7 @@ public class BotonAdelante : MonoBehaviour
 		if (this.adelantePulsado && !TrackDummy_Tramo02.ganchoEnfocar.animation.isPlaying)
 		{
 			this.barco = GameObject.Find("Tramo02/BarcoRia4D");
-			this.barco.transform.Translate(-ColisionBarco.speedxx * Time.deltaTime, 0f, 0f);
+			this.barco.transform.Translate(-ColisionBarco.speed * Time.deltaTime, 0f, 0f);
 		}
 	}
 

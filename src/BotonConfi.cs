@@ -32,7 +32,7 @@ public class BotonConfi : MonoBehaviour
 		filtro = GameObject.Find("BotonFiltrado");
 		info = GameObject.Find("BotonInfo");
 		datos = GameObject.Find("BotonDatos");
-		veloNavegacion = ColisionBarco.speedxx;
+		veloNavegacion = ColisionBarco.speed;
 		veloRotacion = ColisionBarco.rotationSpeed;
 		veloPaseoAutomatico = TrackBarco_Tramo02.veloTrackBarco;
 		ayuda = GameObject.Find("MiToolTip");
@@ -86,7 +86,7 @@ public class BotonConfi : MonoBehaviour
 			BotonInfo.mostrarTexto = false;
 			// The editing copies are refreshed from the live values on every opening, so cancelled
 			// edits are dropped.
-			veloNavegacion = ColisionBarco.speedxx;
+			veloNavegacion = ColisionBarco.speed;
 			veloRotacion = ColisionBarco.rotationSpeed;
 			veloPaseoAutomatico = TrackBarco_Tramo02.veloTrackBarco;
 			mostrarTexto = true;	
@@ -173,7 +173,7 @@ public class BotonConfi : MonoBehaviour
 		
 		if (GUI.Button (new Rect(Screen.width/12, Screen.height/2.8f, (Screen.width/6), (Screen.width/35)), "Aceptar cambios"))
 		{
-			ColisionBarco.speedxx = veloNavegacion;
+			ColisionBarco.speed = veloNavegacion;
 			ColisionBarco.rotationSpeed = veloRotacion;
 			// The tour speed is written to both tracks so the boat and its dummy stay in step.
 			TrackBarco_Tramo02.veloTrackBarco = veloPaseoAutomatico;
@@ -185,7 +185,7 @@ public class BotonConfi : MonoBehaviour
 		{
 			// These restore values are separate from whatever the static fields start with
 			// elsewhere; keep them in sync by hand.
-			ColisionBarco.speedxx = 10.0f;
+			ColisionBarco.speed = 10.0f;
 			ColisionBarco.rotationSpeed = 20.0f;
 			TrackBarco_Tramo02.veloTrackBarco = 1.5f;
 			TrackDummy_Tramo02.veloTrackDummy = 1.5f;

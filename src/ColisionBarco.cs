@@ -5,7 +5,7 @@ using UnityEngine;
 public class ColisionBarco : MonoBehaviour
 {
 	[NonSerialized]
-	public static float speedxx = 10f;
+	public static float speed = 10f;
 
 	[NonSerialized]
 	public static float rotationSpeed = 20f;
@@ -34,11 +34,11 @@ public class ColisionBarco : MonoBehaviour
 			{
 				// Forward moves along negative local X, so the axis value is negated; scaled by
 				// deltaTime for frame-rate independence.
-				transform.Translate((0f - Input.GetAxis("Avanzar")) * speedxx * Time.deltaTime, 0f, 0f);
+				transform.Translate((0f - Input.GetAxis("Avanzar")) * speed * Time.deltaTime, 0f, 0f);
 			}
 			if (Input.GetButton("Retroceder"))
 			{
-				transform.Translate(Input.GetAxis("Retroceder") * speedxx * Time.deltaTime, 0f, 0f);
+				transform.Translate(Input.GetAxis("Retroceder") * speed * Time.deltaTime, 0f, 0f);
 			}
 			if (Input.GetButton("GirarDerecha"))
 			{
