@@ -138,31 +138,31 @@ public class BotonPI : MonoBehaviour
 
 	public virtual IEnumerator validarUsuario()
 	{
-		WWWForm wwwform = new WWWForm();
-		wwwform.AddField("action", "validarUsuario");
-		wwwform.AddField("usu", this.usuario);
-		wwwform.AddField("pass", this.password);
+		WWWForm form = new WWWForm();
+		form.AddField("action", "validarUsuario");
+		form.AddField("usu", this.usuario);
+		form.AddField("pass", this.password);
 		string url = PlayerPrefs.GetString("servidor", "https://203.0.113.10") + "/virtualreality/sivina/mostrarDatosBBDD.php";
-		this.w = new WWW(url, wwwform);
+		this.w = new WWW(url, form);
 		yield return this.w;
 		if (this.w.error != null)
 		{
 			Debug.Log("There was an error sending request: " + this.w.error);
 			yield break;
 		}
-		string[] array = Regex.Split(this.w.text, "</next>");
-		if (array[0] == "0")
+		string[] partes = Regex.Split(this.w.text, "</next>");
+		if (partes[0] == "0")
 		{
 			Debug.Log("Datos incorrectos. Intentelo de nuevo");
 		}
-		else if (array[0] == "1")
+		else if (partes[0] == "1")
 		{
 			BotonPI.mostrarTexto = false;
 			BotonPI.mostrarVentanaPI = true;
 			this.usuarioValidado = true;
 			BotonPI.procesoNuevoPIFinalizado = true;
 		}
-		else if (array[0] == "2")
+		else if (partes[0] == "2")
 		{
 			BotonPI.mostrarTexto = false;
 		}
@@ -186,20 +186,11 @@ public class BotonPI : MonoBehaviour
 		{
 			if (!BotonPI.readyNuevoPI && BotonPI.procesoNuevoPIFinalizado)
 			{
-				float num = this.barco.transform.position.x;
 				Vector3 position = this.chincheta.transform.position;
-				position.x = num;
-				Vector3 position2 = position;
-				this.chincheta.transform.position = position2;
-				float num2 = this.barco.transform.position.y + 3f;
-				Vector3 position3 = this.chincheta.transform.position;
-				position3.y = num2;
-				Vector3 position4 = position3;
-				this.chincheta.transform.position = position4;
-				float num3 = this.barco.transform.position.z - 10f;
-				Vector3 position5 = this.chincheta.transform.position;
-				position5.z = num3;
-				this.chincheta.transform.position = position5;
+				position.x = this.barco.transform.position.x;
+				position.y = this.barco.transform.position.y + 3f;
+				position.z = this.barco.transform.position.z - 10f;
+				this.chincheta.transform.position = position;
 			}
 			BotonPI.readyNuevoPI = true;
 			BotonPI.mostrarVentanaPI = false;

@@ -27,7 +27,7 @@ public class IconoChincheta : UnityEngine.MonoBehaviour
 	{
 		// Position at scene start is the base for every drop, so offsets never accumulate across
 		// drags.
-		scanPos = ((UnityEngine.Component) this).transform.position;
+		scanPos = transform.position;
 	}
 	
 	public virtual void  OnMouseUp()
@@ -35,20 +35,13 @@ public class IconoChincheta : UnityEngine.MonoBehaviour
 		UnityEngine.Debug.Log(movidoEnX);
 		UnityEngine.Debug.Log(movidoEnY);
 		UnityEngine.Debug.Log(movidoEnZ);
-		// Each axis is written separately through a copied Vector3, since transform.position
-		// returns a copy and its fields cannot be set in place.
-		float num = scanPos.x + movidoEnX;
-		UnityEngine.Vector3 position = ((UnityEngine.Component) this).transform.position;
-		position.x = num;
-		((UnityEngine.Component) this).transform.position = position;
-		float num3 = scanPos.y + movidoEnY;
-		UnityEngine.Vector3 position4 = ((UnityEngine.Component) this).transform.position;
-		position4.y = num3;
-		((UnityEngine.Component) this).transform.position = position4;
-		float num5 = scanPos.z + movidoEnZ;
-		UnityEngine.Vector3 position5 = ((UnityEngine.Component) this).transform.position;
-		position5.z = num5;
-		((UnityEngine.Component) this).transform.position = position5;
+		// Written through a copied Vector3, since transform.position returns a copy and its fields
+		// cannot be set in place.
+		UnityEngine.Vector3 position = transform.position;
+		position.x = scanPos.x + movidoEnX;
+		position.y = scanPos.y + movidoEnY;
+		position.z = scanPos.z + movidoEnZ;
+		transform.position = position;
 	}
 	
 	public virtual void  OnMouseDrag()
