@@ -38,7 +38,7 @@ public class BotonPI : MonoBehaviour
 		this.info.transform.Translate(0.015f, 0f, 0f);
 		this.confi.transform.Translate(0.015f, 0f, 0f);
 		this.datos.transform.Translate(0.015f, 0f, 0f);
-		this.ayuda.guiText.pixelOffset = new Vector2(-Screen.width / 2.6f, (float)(Screen.height / 12));
+		this.ayuda.guiText.pixelOffset = new Vector2(-Screen.width / 2.6f, Screen.height / 12);
 		this.ayuda.guiText.text = "Área de administración";
 		this.ayuda.guiText.material.color = new Color(255f, 0f, 0f);
 		this.ayuda.guiText.enabled = true;
@@ -79,38 +79,36 @@ public class BotonPI : MonoBehaviour
 
 	public virtual void OnGUI()
 	{
-		Event current = Event.current;
-		new Vector2(current.mousePosition.x, (float)Screen.height - current.mousePosition.y);
-		if (BotonPI.mostrarVentanaPI && BotonPI.procesoNuevoPIFinalizado && GUI.Button(new Rect((float)(Screen.width / 2) / 1.69f, (float)Screen.height / 5.8f, (float)(Screen.width / 18), (float)(Screen.width / 78)), "Cerrar"))
+		if (BotonPI.mostrarVentanaPI && BotonPI.procesoNuevoPIFinalizado && GUI.Button(new Rect((Screen.width / 2) / 1.69f, Screen.height / 5.8f, Screen.width / 18, Screen.width / 78), "Cerrar"))
 		{
 			BotonPI.mostrarVentanaPI = false;
 		}
 		if (BotonPI.mostrarVentanaPI && BotonPI.procesoNuevoPIFinalizado)
 		{
-			Rect clientRect = new Rect((float)Screen.width / 3.8f, (float)Screen.height / 5.8f, (float)(Screen.width / 2) / 1.9f, (float)Screen.height / 2.7f);
+			Rect clientRect = new Rect(Screen.width / 3.8f, Screen.height / 5.8f, (Screen.width / 2) / 1.9f, Screen.height / 2.7f);
 			GUI.backgroundColor = Color.white;
-			clientRect = GUI.Window(0, clientRect, new GUI.WindowFunction(id => this.formularioPI()), "Añadir nuevos puntos de acceso");
+			clientRect = GUI.Window(0, clientRect, id => this.formularioPI(), "Añadir nuevos puntos de acceso");
 		}
-		if ((BotonPI.mostrarVentanaPI || this.usuarioValidado) && GUI.Button(new Rect((float)Screen.width / 100f, (float)Screen.height / 80f, (float)Screen.width / 10f, (float)Screen.height / 30f), "Cerrar Sesion"))
+		if ((BotonPI.mostrarVentanaPI || this.usuarioValidado) && GUI.Button(new Rect(Screen.width / 100f, Screen.height / 80f, Screen.width / 10f, Screen.height / 30f), "Cerrar Sesion"))
 		{
 			BotonPI.mostrarVentanaPI = false;
 			this.usuarioValidado = false;
 		}
 		if (BotonPI.mostrarTexto)
 		{
-			Rect clientRect = new Rect((float)Screen.width / 3.8f, (float)(Screen.height / 4), (float)(Screen.width / 2) / 2.2f, (float)Screen.height / 3f);
+			Rect clientRect = new Rect(Screen.width / 3.8f, Screen.height / 4, (Screen.width / 2) / 2.2f, Screen.height / 3f);
 			GUI.backgroundColor = Color.blue;
-			clientRect = GUI.Window(0, clientRect, new GUI.WindowFunction(id => this.llenarVentana()), "Acceso para administradores de SivinaRia4D+1");
+			clientRect = GUI.Window(0, clientRect, id => this.llenarVentana(), "Acceso para administradores de SivinaRia4D+1");
 		}
 		if (BotonPI.readyNuevoPI)
 		{
-			if (GUI.Button(new Rect((float)Screen.width / 4.5f, (float)Screen.height / 10f, (float)Screen.width / 4f, (float)Screen.height / 18f), "Geolocalización terminada! Introducir datos"))
+			if (GUI.Button(new Rect(Screen.width / 4.5f, Screen.height / 10f, Screen.width / 4f, Screen.height / 18f), "Geolocalización terminada! Introducir datos"))
 			{
 				BotonPI.readyMeterDatos = true;
 				BotonPI.readyNuevoPI = false;
 				GestionDatosNuevoPI.mostrarVentana = true;
 			}
-			if (GUI.Button(new Rect((float)Screen.width / 2f, (float)Screen.height / 10f, (float)Screen.width / 4f, (float)Screen.height / 18f), "Cancelar"))
+			if (GUI.Button(new Rect(Screen.width / 2f, Screen.height / 10f, Screen.width / 4f, Screen.height / 18f), "Cancelar"))
 			{
 				BotonPI.procesoNuevoPIFinalizado = true;
 				BotonPI.readyNuevoPI = false;
@@ -121,16 +119,16 @@ public class BotonPI : MonoBehaviour
 
 	public virtual void llenarVentana()
 	{
-		GUI.Label(new Rect((float)Screen.width / 60f, (float)Screen.height / 15f, (float)(Screen.width / 2), (float)Screen.height / 5f), "Para introducir nuevos puntos de interés es obligatorio ser administrador");
-		GUI.Label(new Rect((float)Screen.width / 10f, (float)Screen.height / 7.5f, (float)(Screen.width / 2), (float)Screen.height / 5f), "Usuario");
-		GUI.Label(new Rect((float)Screen.width / 10f, (float)Screen.height / 5.8f, (float)(Screen.width / 2), (float)Screen.height / 5f), "Password");
-		this.usuario = GUI.TextField(new Rect((float)Screen.width / 6f, (float)Screen.height / 7.7f, (float)Screen.width / 8f, (float)Screen.height / 30f), this.usuario, 25);
-		this.password = GUI.PasswordField(new Rect((float)Screen.width / 6f, (float)Screen.height / 5.8f, (float)Screen.width / 8f, (float)Screen.height / 30f), this.password, '*', 15);
-		if (GUI.Button(new Rect((float)Screen.width / 8f, (float)Screen.height / 3.9f, (float)Screen.width / 10f, (float)Screen.height / 30f), "Entrar"))
+		GUI.Label(new Rect(Screen.width / 60f, Screen.height / 15f, Screen.width / 2, Screen.height / 5f), "Para introducir nuevos puntos de interés es obligatorio ser administrador");
+		GUI.Label(new Rect(Screen.width / 10f, Screen.height / 7.5f, Screen.width / 2, Screen.height / 5f), "Usuario");
+		GUI.Label(new Rect(Screen.width / 10f, Screen.height / 5.8f, Screen.width / 2, Screen.height / 5f), "Password");
+		this.usuario = GUI.TextField(new Rect(Screen.width / 6f, Screen.height / 7.7f, Screen.width / 8f, Screen.height / 30f), this.usuario, 25);
+		this.password = GUI.PasswordField(new Rect(Screen.width / 6f, Screen.height / 5.8f, Screen.width / 8f, Screen.height / 30f), this.password, '*', 15);
+		if (GUI.Button(new Rect(Screen.width / 8f, Screen.height / 3.9f, Screen.width / 10f, Screen.height / 30f), "Entrar"))
 		{
 			this.StartCoroutine(this.validarUsuario());
 		}
-		if (GUI.Button(new Rect((float)Screen.width / 4f, (float)Screen.height / 3.9f, (float)Screen.width / 10f, (float)Screen.height / 30f), "Cancelar"))
+		if (GUI.Button(new Rect(Screen.width / 4f, Screen.height / 3.9f, Screen.width / 10f, Screen.height / 30f), "Cancelar"))
 		{
 			BotonPI.mostrarTexto = false;
 		}
@@ -181,8 +179,8 @@ public class BotonPI : MonoBehaviour
 			GameObject.Find("OffManual").guiTexture.enabled = false;
 			TrackDummy_Tramo02.paseoActivado = false;
 		}
-		GUI.Label(new Rect((float)(Screen.width / 22), (float)(Screen.height / 20), (float)(Screen.width / 2), (float)(Screen.height / 5)), "Coloque la chincheta en el lugar en el que desea situar un punto de interés.");
-		if (GUI.Button(new Rect((float)(Screen.width / 10), (float)Screen.height / 7.5f, (float)(Screen.width / 6), (float)(Screen.height / 18)), "Geolocalizar el punto de interés"))
+		GUI.Label(new Rect(Screen.width / 22, Screen.height / 20, Screen.width / 2, Screen.height / 5), "Coloque la chincheta en el lugar en el que desea situar un punto de interés.");
+		if (GUI.Button(new Rect(Screen.width / 10, Screen.height / 7.5f, Screen.width / 6, Screen.height / 18), "Geolocalizar el punto de interés"))
 		{
 			if (!BotonPI.readyNuevoPI && BotonPI.procesoNuevoPIFinalizado)
 			{
@@ -197,7 +195,7 @@ public class BotonPI : MonoBehaviour
 			this.chincheta.renderer.enabled = true;
 			BotonPI.procesoNuevoPIFinalizado = false;
 		}
-		if (GUI.Button(new Rect((float)(Screen.width / 10), (float)Screen.height / 4.2f, (float)(Screen.width / 6), (float)(Screen.height / 18)), "Cancelar"))
+		if (GUI.Button(new Rect(Screen.width / 10, Screen.height / 4.2f, Screen.width / 6, Screen.height / 18), "Cancelar"))
 		{
 			BotonPI.mostrarVentanaPI = false;
 		}

@@ -34,7 +34,7 @@ public class ColisionBarco : MonoBehaviour
 			{
 				// Forward moves along negative local X, so the axis value is negated; scaled by
 				// deltaTime for frame-rate independence.
-				transform.Translate((0f - Input.GetAxis("Avanzar")) * speed * Time.deltaTime, 0f, 0f);
+				transform.Translate(-Input.GetAxis("Avanzar") * speed * Time.deltaTime, 0f, 0f);
 			}
 			if (Input.GetButton("Retroceder"))
 			{
@@ -47,7 +47,7 @@ public class ColisionBarco : MonoBehaviour
 			if (Input.GetButton("GirarIzquierda"))
 			{
 				// Left turn negates the axis to rotate the opposite way around local Z.
-				transform.Rotate(0f, 0f, (0f - Input.GetAxis("GirarIzquierda")) * rotationSpeed * Time.deltaTime);
+				transform.Rotate(0f, 0f, -Input.GetAxis("GirarIzquierda") * rotationSpeed * Time.deltaTime);
 			}
 		}
 	}

@@ -327,7 +327,7 @@ public class PuntosInteres : MonoBehaviour {
 		GUI.Label(new Rect(Screen.width/51, Screen.height/2.5f, Screen.width / 5, Screen.height / 5), "Topónimos:");
 		// Field 9 holds comma-separated place codes, for example "1,5,12". An empty field gives
 		// one empty entry, which sets no flag.
-		string[] splitTopos = topos.Split(new char[] {System.Convert.ToChar(",")});
+		string[] splitTopos = topos.Split(',');
 		int i;
 		for (i=0; i<splitTopos.Length; i++) {
 			var toponimo = splitTopos[i];
