@@ -95,9 +95,6 @@ public class BotonConfi : MonoBehaviour
 	
 	public void OnGUI()
 	{
-		Event e = Event.current;
-		Vector2 mousPos = new Vector2();
-			
 		//Cerrar la ventana
 		if (mostrarTexto && GUI.Button (new Rect(Screen.width/1.376f, Screen.height/5.5f, (Screen.width/18), (Screen.width/78)), "Cerrar"))
 		{

@@ -94,9 +94,6 @@ public class BotonDatos : MonoBehaviour
 	
 	public void OnGUI()
 	{
-		Event e = Event.current;
-		Vector2 mousPos = new Vector2();
-			
 		//Cerrar la ventana
 		if (mostrarTexto && GUI.Button (new Rect(Screen.width/1.077f, Screen.height/12, (Screen.width/18), (Screen.width/78)), "Cerrar"))
 		{

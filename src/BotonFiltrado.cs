@@ -94,10 +94,6 @@ public class BotonFiltrado : MonoBehaviour
 	/// </summary>
 	public virtual void  OnGUI (){
 		
-		Event e = Event.current;	
-		Vector2 p = new Vector2();
-		
-		
 		/* Creamos la ventana en la que se nos mostrara el filtrado de PI */
 		if (mostrarTexto){			
 			if (GUI.Button (new Rect (Screen.width/1.6f, Screen.height/2.8f, Screen.width/8, Screen.height/32), "Realizar el filtrado")) {

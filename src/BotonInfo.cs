@@ -36,8 +36,6 @@ public class BotonInfo : MonoBehaviour
 		filtro = GameObject.Find ("BotonFiltrado");
 		confi = GameObject.Find ("BotonConfi");
 		datos = GameObject.Find ("BotonDatos");
-		// Looked up but not kept; nothing below uses this local.
-		GameObject info = GameObject.Find ("BotonInfo");
 		
 		infoSivina = GameObject.Find ("InfoSivina");
 		infoDatos = GameObject.Find ("InfoDatos");
@@ -118,8 +116,6 @@ public class BotonInfo : MonoBehaviour
 	/// clearing the flag also hides the images from here.
 	/// </summary>
 	public virtual void  OnGUI (){
-		Event e = Event.current;	
-		Vector2 p = new Vector2();
 		
 		/* Creamos la ventana en la que se nos mostrara la info de los botones */
 		if (mostrarTexto){

@@ -87,7 +87,6 @@ public class PuntosInteres : MonoBehaviour {
 	}
 	 public virtual IEnumerator OnMouseDown ()
 	{
-		{
 		RaycastHit hit = new RaycastHit();
 		// The ray starts 28 units above "Nave" and runs along its up axis with no distance limit,
 		// and mask -1 tests every layer. The record is requested only when that ray hits nothing.
@@ -96,8 +95,7 @@ public class PuntosInteres : MonoBehaviour {
 			// flagCargado marks a load in progress. It is cleared when the photo step ends or the
 			// card is closed.
 			flagCargado = true;
-			WWWForm form = null;
-			form = new WWWForm();
+			WWWForm form = new WWWForm();
 			// The server looks up the record by this object's name, the same value stored in
 			// nombrePI.
 			form.AddField("nombre", name);
@@ -149,13 +147,9 @@ public class PuntosInteres : MonoBehaviour {
 		fondoFotos.guiTexture.enabled = true;
 		cargando.guiTexture.enabled = false;
 		}
-		}
 	}
 	 public virtual void OnGUI ()
 	{
-		Event e = Event.current;
-		Vector2 mousePos = default(Vector2);
-
 		// The && short-circuits, so the Close button is drawn only while the card is open. It is
 		// handled before the window, so clicking it hides the card in that same frame.
 		if (mostrarFicha == true && GUI.Button(new Rect(Screen.width/1.23f, Screen.height/10,Screen.width/18, Screen.width/78), "Cerrar"))
@@ -186,7 +180,6 @@ public class PuntosInteres : MonoBehaviour {
 		// OnMouseDown. Index 9 needs at least 9 separators, or drawing the card throws.
 		string[] partes = Regex.Split(w.text, "</next>");
 
-		int total = (partes.Length - 1) / 10;
 		identificativo = partes[0];
 		titulo = partes[1];
 		tipo = partes[2];
