@@ -51,8 +51,4 @@ public class ColisionBarco : MonoBehaviour
 			}
 		}
 	}
-
-	public virtual void Main()
-	{
-	}
 }

@@ -52,5 +52,4 @@ public class IconoChincheta : UnityEngine.MonoBehaviour
 		this.movidoEnY = UnityEngine.Input.mousePosition.y - this.iniY;
 		this.movidoEnZ = UnityEngine.Input.mousePosition.z - this.iniZ;
 	}
-    public virtual void Main() {}
 }

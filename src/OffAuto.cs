@@ -66,5 +66,4 @@ public class OffAuto : UnityEngine.MonoBehaviour
 	{
 		ayuda.guiText.enabled= false;
 	}
-    public virtual void Main() {}
 }

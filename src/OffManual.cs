@@ -67,5 +67,4 @@ public class OffManual : UnityEngine.MonoBehaviour
 	{
 		ayuda.guiText.enabled= false;
 	}
-    public virtual void Main() {}
 }

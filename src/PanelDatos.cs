@@ -11,5 +11,4 @@ public class PanelDatos : UnityEngine.MonoBehaviour
 	{
 		this.gameObject.guiTexture.enabled= false;
 	}
-    public virtual void Main() {}
 }

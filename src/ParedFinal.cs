@@ -28,5 +28,4 @@ public class ParedFinal : UnityEngine.MonoBehaviour
 		// Hides the tooltip on leaving contact, even if a button set its text since.
 		ayuda.guiText.enabled= false;
 	}
-    public virtual void Main() {}
 }

@@ -26,5 +26,4 @@ public class ParedInicial : UnityEngine.MonoBehaviour
 	{
 		ayuda.guiText.enabled= false;
 	}
-    public virtual void Main() {}
 }
