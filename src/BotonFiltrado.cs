@@ -154,15 +154,15 @@ public class BotonFiltrado : MonoBehaviour
 	public virtual void  realizarFiltrado (){
 		GameObject miPI;
 		int tam;				
-		String vector;
+		String nombreMarcador;
 		
 		tam = ScriptGeneral.listadoPI_TipoGeneral.length;
 		for (int i = 0; i < tam; i++) {
 			miPI = GameObject.Find ((string) ScriptGeneral.listadoPI_TipoGeneral [i]);
 			miPI.renderer.enabled = general;
 			
-			vector = "General_" + ScriptGeneral.listadoPI_TipoGeneral [i];
-			miPI = GameObject.Find (vector);
+			nombreMarcador = "General_" + ScriptGeneral.listadoPI_TipoGeneral [i];
+			miPI = GameObject.Find (nombreMarcador);
 			miPI.renderer.enabled = general;
 		} //end for
 		
@@ -172,8 +172,8 @@ public class BotonFiltrado : MonoBehaviour
 			miPI = GameObject.Find ((string) ScriptGeneral.listadoPI_TipoBuque [i]);
 			miPI.renderer.enabled = buque;
 			
-			vector = "Buque_" + ScriptGeneral.listadoPI_TipoBuque [i];
-			miPI = GameObject.Find (vector);
+			nombreMarcador = "Buque_" + ScriptGeneral.listadoPI_TipoBuque [i];
+			miPI = GameObject.Find (nombreMarcador);
 			miPI.renderer.enabled = buque;
 		}//end for
 		
@@ -183,8 +183,8 @@ public class BotonFiltrado : MonoBehaviour
 			miPI.renderer.enabled = puerto;
 
 			// Port points use the "Grua_" prefix rather than the category name.
-			vector = "Grua_" + ScriptGeneral.listadoPI_TipoPuerto [i];
-			miPI = GameObject.Find (vector);
+			nombreMarcador = "Grua_" + ScriptGeneral.listadoPI_TipoPuerto [i];
+			miPI = GameObject.Find (nombreMarcador);
 			miPI.renderer.enabled = puerto;
 		}//end for
 
@@ -193,8 +193,8 @@ public class BotonFiltrado : MonoBehaviour
 			miPI = GameObject.Find ((string) ScriptGeneral.listadoPI_TipoMercancia [i]);
 			miPI.renderer.enabled = mercancia;
 			
-			vector = "Mercancia_" + ScriptGeneral.listadoPI_TipoMercancia [i];
-			miPI = GameObject.Find (vector);
+			nombreMarcador = "Mercancia_" + ScriptGeneral.listadoPI_TipoMercancia [i];
+			miPI = GameObject.Find (nombreMarcador);
 			miPI.renderer.enabled = mercancia;
 		}//end for
 	}//end function
