@@ -131,7 +131,7 @@ public class PuntosInteres : MonoBehaviour {
 		// The photo URL is the server, the base path and field 8. For example, "foto1.jpg" becomes
 		// servidor + rutaImagen + "foto1.jpg". An empty field 8 requests the folder path itself.
 		string url2 = (PlayerPrefs.GetString("servidor", "http://203.0.113.10")+rutaImagen+nombreImagen);
-		wImagen = new WWW((url2));
+		wImagen = new WWW(url2);
 		yield return wImagen;
 		if (wImagen.error != null) {
 			Debug.Log("There was an error sending request: " + wImagen.error);
